@@ -11,6 +11,7 @@ public static class Program
 {
 	public const string StatusToEntities = "torneTec_EIF_Cfg_StatusTodSPACE_EIF_ConfigurationEntitiesOrig";
 	public const string EntitiesToStatus = "torneTec_EIF_ConfigurationEntitiesTodSPACE_EIF_Cfg_Status";
+	public const string ConfigurationEntities = "torneTec_EIF_ConfigurationEntitiesEntities";
 
 	// The host's part: the kernel members that the plug-ins of src/ look up by name.
 	public static Access BuildKernel()
@@ -21,6 +22,7 @@ public static class Program
 		kernel.DataAspect["Status"] = new KernelDataAccessor<uint>();
 		kernel.DataAspect["torneTec_EIF_Cfg_StatusEntities"] = entities;
 		kernel.DataAspect["torneTec_EIF_Cfg_Status"] = new KernelGenerator(entities);
+		kernel.DataAspect[ConfigurationEntities] = new KernelRelationAccessor();
 		kernel.DataAspect[StatusToEntities] = new KernelRelationAccessor();
 		kernel.DataAspect[EntitiesToStatus] = new KernelRelationAccessor();
 		return kernel;
@@ -45,6 +47,7 @@ public static class Program
 		foreach(IObjectBase o in generator.GenerateMultiple1(int.Parse(args[0]), generatorArgs))
 		{
 			IObjectBase entity = new ObjectBase();
+			((KernelRelationAccessor)kernel.DataAspect[ConfigurationEntities]).Link(entity);
 			((KernelRelationAccessor)kernel.DataAspect[StatusToEntities]).Link(o, entity);
 			((KernelRelationAccessor)kernel.DataAspect[EntitiesToStatus]).Link(entity, o);
 			Console.WriteLine($"{name.GetValue(o)}: status {status.GetValue(o)}, set status: {status.SetValue(o, status.GetValue(o) + 1).IsSuccess}, configuration entities: {statusToEntities.Children(o).Count()}, statuses of its entity: {entitiesToStatus.Children(entity).Count()}");

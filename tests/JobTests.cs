@@ -64,14 +64,15 @@ public class JobTests
 	}
 
 	[Fact]
-	public void EntitiesToStatusStartsFromStatusRecordsAndFollowsEntityLinks()
+	public void EntitiesToStatusStartsFromConfigurationEntitiesAndFollowsEntityLinks()
 	{
 		IObjectBase status = Assert.Single(generator.GenerateMultiple1(1, new ArrayList()));
 		IObjectBase entity = new ObjectBase();
+		((KernelRelationAccessor)kernel.DataAspect[Program.ConfigurationEntities]).Link(entity);
 		((KernelRelationAccessor)kernel.DataAspect[Program.EntitiesToStatus]).Link(entity, status);
 		IRelationAccessor relation = init.Access.DataAspect.GetRelationAccessor(Program.EntitiesToStatus);
-		Assert.Equal(new[] { status }, relation.TopNodes);
-		Assert.Equal(new[] { status }, relation.Children(entity));
+		Assert.Equal(new[] { entity }, relation.TopNodes);
+		Assert.Equal(new[] { status }, relation.TopNodes.SelectMany(relation.Children));
 	}
 }
 }

@@ -24,8 +24,8 @@ public class torneTec_EIF_ConfigurationEntitiesTodSPACE_EIF_Cfg_StatusRelationAc
 	
 	private void InitMembers()
 	{
-					// Top nodes come from the status entity list, not from the decorated relation.
-					relEntities = (TorneTec.Hbc.Data.IAccessorAccessExtensions.GetRelationAccessor(dataKernel.DataAspect, "torneTec_EIF_Cfg_StatusEntities"));			
+					// Top nodes come from the configuration entity list, not from the decorated relation.
+					relEntities = (TorneTec.Hbc.Data.IAccessorAccessExtensions.GetRelationAccessor(dataKernel.DataAspect, "torneTec_EIF_ConfigurationEntitiesEntities"));			
 					rel = (TorneTec.Hbc.Data.IAccessorAccessExtensions.GetRelationAccessor(dataKernel.DataAspect, "torneTec_EIF_ConfigurationEntitiesTodSPACE_EIF_Cfg_Status"));			
 
 
@@ -42,7 +42,7 @@ public class torneTec_EIF_ConfigurationEntitiesTodSPACE_EIF_Cfg_StatusRelationAc
 	}
 
 	/// <summary>
-	/// Roots are all status entities rather than the configuration side of the relation.
+	/// Roots are all configuration entities, the side whose children are status records.
 	/// </summary>
 	public override IEnumerable<TorneTec.Hbc.Data.IObjectBase> TopNodes 
 	{		
