@@ -49,7 +49,7 @@ public class torneTec_EIF_Cfg_StatusGenerator: TorneTec.Hbc.Data.Helpers.Generat
 		if(args.Count == 0)
 		{
 			datName.SetValue(o, "Configuration");
-			datStatus.SetValue(o, (uint)0);
+			datStatus.SetValue(o, 0);
 		}
 		else
 		{
